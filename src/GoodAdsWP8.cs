@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using GoogleAds;
 
 namespace GoodAdsWP8 {
     public enum AdState { None, Created, Loading, Success, Show, Hide, Fail }
@@ -23,8 +24,33 @@ namespace GoodAdsWP8 {
         bool IsLoaded();
     }
     public class AdsAdmobFactory {
-        public static IAdsAdmob CreateBannerAd(IAdsListener listener) { return null; }
-        public static IAdsAdmob CreateInterstitialAd(IAdsListener listener) { return null; }
+        public static IAdsAdmob CreateBannerAd(IAdsListener listener) { return new AdsAdmob(new AdView(), listener); }
+        public static IAdsAdmob CreateInterstitialAd(IAdsListener listener) { return new AdsAdmob(new InterstitialAd(), listener); }
+    }
+    sealed class AdsAdmob : IAdsAdmob {
+        readonly Ad ad;
+        AdState state;
+        public AdsAdmob(Ad ad, IAdsListener listener) {
+            this.ad = ad;
+            ad.ReceivedAd += () => { state = AdState.Success; listener.FireAdLoaded(); };
+            ad.FailedToReceiveAd += error => { state = AdState.Fail; listener.FireAdFailedToLoad(error); };
+            ad.ShowingOverlay += listener.FireAdOpened;
+            ad.DismissingOverlay += () => { listener.FireAdClosing(); listener.FireAdClosed(); };
+            ad.LeavingApplication += listener.FireAdLeftApplication;
+        }
+        public void CreateAds(string adUnitId, int verticalPosition = 0, int horizontalPosition = 0) {
+            ad.AdUnitId = adUnitId;
+            if (ad is AdView view) { view.VerticalPosition = verticalPosition; view.HorizontalPosition = horizontalPosition; }
+            state = AdState.Created;
+        }
+        public void SetSize(bool isSmartBanner = true, float width = 0, float height = 0) {
+            if (ad is AdView view) { view.IsSmartBanner = isSmartBanner; view.Width = width; view.Height = height; }
+        }
+        public void LoadAds(AdRequest request) { state = AdState.Loading; ad.LoadAd(request); }
+        public void ShowAds() { ad.ShowAd(); state = AdState.Show; }
+        public void HideAds() { ad.IsVisible = false; state = AdState.Hide; }
+        public void DestroyAds() { ad.IsVisible = false; state = AdState.None; }
+        public bool IsLoaded() { return state == AdState.Success || state == AdState.Show || state == AdState.Hide; }
     }
     public sealed class AdRequest {
         public System.Collections.Generic.IDictionary<string, object> Extras { get; set; }
