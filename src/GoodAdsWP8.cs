@@ -53,7 +53,7 @@ namespace GoodAdsWP8 {
         public bool IsLoaded() { return state == AdState.Success || state == AdState.Show || state == AdState.Hide; }
     }
     public sealed class AdRequest {
-        public System.Collections.Generic.IDictionary<string, object> Extras { get; set; }
+        public IDictionary<string, object> Extras { get; set; }
         public bool ForceTesting { get; set; }
         public UserGender Gender { get; set; }
         public string[] Keywords { get; set; }
